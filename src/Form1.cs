@@ -427,7 +427,8 @@ namespace TelmeRix
             // 
             // dg1
             // 
-            this.dg1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            // Mono's DataGridView throws when it binds a data source with AllCells.
+            this.dg1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dg1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dg1.Dock = DockStyle.Top;
             this.dg1.Location = new Point(0, 0);
@@ -1094,8 +1095,9 @@ namespace TelmeRix
 
         /// <summary>
         /// Saves every setting and then exits. ModeLearn and Language are written only when one of
-        /// their items is checked, otherwise the stored value stays. Word_from and Word_to are
-        /// written from the combo text, not from wo_from and wo_to.
+        /// their items is checked, otherwise the stored value stays. ShowAllWords, Word_from and
+        /// Word_to are written from the fields, which hold the range even when the editor has not
+        /// been opened.
         /// </summary>
         private void выходToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1121,9 +1123,9 @@ namespace TelmeRix
                 config.Write("Language", "2");
             if (ozbekToolStripMenuItem.Checked)
                 config.Write("Language", "3");
-            config.Write("ShowAllWords", Convert.ToString(radioButton1.Checked));
-            config.Write("Word_from", Convert.ToString(cms.Text));
-            config.Write("Word_to", Convert.ToString(cmpo.Text));
+            config.Write("ShowAllWords", Convert.ToString(showallwords));
+            config.Write("Word_from", Convert.ToString(wo_from));
+            config.Write("Word_to", Convert.ToString(wo_to));
             config.Write("QTopMostWnd", Convert.ToString(frm2.topm));
             config.Write("ITopMostWnd", Convert.ToString(frm5.topm));
             config.Persist();
@@ -1329,11 +1331,12 @@ namespace TelmeRix
         /// <summary>
         /// Counts ticks of whichever period timer is running and fires one display every timerper
         /// ticks. With timer2 (60000 ms) and timerper = 3, tp goes 1→2→3 and the third tick, at
-        /// minute 3, simulates a click and resets tp to 1.
+        /// minute 3, simulates a click and resets tp to 1. A tp left above a lowered timerper fires
+        /// at the next tick.
         /// </summary>
         private void EveryIntervalMinute(object sender)
         {
-            if (tp == timerper)
+            if (tp >= timerper)
             {
               // Only the Button value is read by notifyIcon1_MouseUp, so the click count and
               // coordinates here have no effect.

@@ -1,0 +1,98 @@
+using System;
+using System.IO.IsolatedStorage;
+using System.Reflection;
+using System.Windows.Forms;
+using IsolatedStorage;
+using Mono.Data.Sqlite;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TelmeRix.Tests
+{
+    /// <summary>
+    /// Starts Form1 as Program.Main does, on the five pairs of the shipped db.mdb and on fresh
+    /// settings, and reaches the members that the user reaches through the tray.
+    /// </summary>
+    static class Tutor
+    {
+        public static Form1 Start(bool langChoosed = true)
+        {
+            Sql("DELETE FROM tVoc; DELETE FROM sqlite_sequence; INSERT INTO tVoc (Word1, Word2) VALUES " +
+                "('apple','яблоко'),('house','дом'),('water','вода'),('book','книга'),('sun','солнце')");
+            IsolatedStorageFile.Remove(IsolatedStorageScope.User);
+            ConfigurationManager config = Settings();
+            config.Write("LangChoosed", Convert.ToString(langChoosed));
+            config.Persist();
+            return Restart();
+        }
+
+        /// <summary>
+        /// Starts a new Form1 on the settings and words as they are.
+        /// </summary>
+        public static Form1 Restart()
+        {
+            Form1 f = new Form1();
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        public static ConfigurationManager Settings()
+        {
+            return ConfigurationManager.GetConfigurationManager(Application.ProductName);
+        }
+
+        public static object Sql(string text, string word = "")
+        {
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Application.StartupPath + "/db.mdb"))
+            {
+                conn.Open();
+                SqliteCommand cmd = conn.CreateCommand();
+                cmd.CommandText = text;
+                cmd.Parameters.AddWithValue("@word", word);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// The translation that db.mdb holds for a word, or the word for a translation.
+        /// </summary>
+        public static string Other(string word)
+        {
+            return (string)Sql("SELECT Word2 FROM tVoc WHERE Word1 = @word UNION SELECT Word1 FROM tVoc WHERE Word2 = @word", word);
+        }
+
+        public static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        public static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        public static ToolStripMenuItem Item(Form1 f, string name)
+        {
+            return Get<ToolStripMenuItem>(f, name);
+        }
+
+        public static void Menu(Form1 f, string name)
+        {
+            Item(f, name).PerformClick();
+            Application.DoEvents();
+        }
+
+        public static void LeftClick(Form1 f)
+        {
+            Call(f, "notifyIcon1_MouseUp", f.notifyIcon1, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Application.DoEvents();
+        }
+
+        public static void Tick(Timer timer)
+        {
+            Call(timer, "OnTick", EventArgs.Empty);
+        }
+    }
+}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,9 +15,11 @@ namespace TelmeRix.Tests
     /// Starts Form1 as Program.Main does, on the five pairs of the shipped db.mdb and on fresh
     /// settings, and reaches the members that the user reaches through the tray.
     /// </summary>
-    static class Tutor
+    public abstract class Tutor : IDisposable
     {
-        public static Form1 Start(bool langChoosed = true)
+        private List<Form1> started = new List<Form1>();
+
+        protected Form1 Start(bool langChoosed = true)
         {
             Sql("DELETE FROM tVoc; DELETE FROM sqlite_sequence; INSERT INTO tVoc (Word1, Word2) VALUES " +
                 "('apple','яблоко'),('house','дом'),('water','вода'),('book','книга'),('sun','солнце')");
@@ -30,12 +33,25 @@ namespace TelmeRix.Tests
         /// <summary>
         /// Starts a new Form1 on the settings and words as they are.
         /// </summary>
-        public static Form1 Restart()
+        protected Form1 Restart()
         {
             Form1 f = new Form1();
+            started.Add(f);
             f.Show();
             Application.DoEvents();
             return f;
+        }
+
+        /// <summary>
+        /// Mono's NotifyIcon does not join the container that Form1 disposes.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (Form1 f in started)
+            {
+                f.notifyIcon1.Dispose();
+                f.Dispose();
+            }
         }
 
         public static ConfigurationManager Settings()

@@ -1,0 +1,67 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TelmeRix.Tests
+{
+    public class EditorTests : Tutor
+    {
+        DataView Open(Form1 f)
+        {
+            Menu(f, "настройкиToolStripMenuItem");
+            Assert.True(f.Visible);
+            return (DataView)Get<DataGridView>(f, "dg1").DataSource;
+        }
+
+        static string Pairs(DataView words)
+        {
+            return string.Join(",", words.Cast<DataRowView>().Select(r => r["Word1"] + "=" + r["Word2"]));
+        }
+
+        [Fact]
+        public void AddedChangedAndDeletedPairsAreInTheDatabaseAfterOk()
+        {
+            Form1 f = Start();
+            DataView words = Open(f);
+            Assert.Equal("Слово", Get<DataGridView>(f, "dg1").Columns[1].HeaderText);
+            DataRowView added = words.AddNew();
+            added["Word1"] = "moon";
+            added["Word2"] = "луна";
+            added.EndEdit();
+            words[0]["Word2"] = "яблочко";
+            words[0].EndEdit();
+            words[4].Delete();
+            Get<Button>(f, "button1").PerformClick();
+            Assert.False(f.Visible);
+            f = Restart();
+            Assert.Equal("apple=яблочко,house=дом,water=вода,book=книга,moon=луна", Pairs(Open(f)));
+            Get<Button>(f, "button3").PerformClick();
+            Assert.False(f.Visible);
+        }
+
+        [Fact]
+        public void RangeTwoToTwoGivesPairTwoAtEveryClickAndIsKeptOverRestarts()
+        {
+            Form1 f = Start();
+            Menu(f, "вТрееToolStripMenuItem");
+            Open(f);
+            Get<RadioButton>(f, "radioButton2").Checked = true;
+            Get<ComboBox>(f, "cms").Text = "2";
+            Get<ComboBox>(f, "cmpo").Text = "1";
+            Assert.Equal("2", Get<ComboBox>(f, "cmpo").Text);
+            Get<Button>(f, "button1").PerformClick();
+            for (int i = 0; i < 7; i++)
+            {
+                LeftClick(f);
+                Assert.Equal("house", f.w1);
+            }
+            Menu(f, "выходToolStripMenuItem");
+            f = Restart();
+            Menu(f, "выходToolStripMenuItem");
+            f = Restart();
+            LeftClick(f);
+            Assert.Equal("house", f.w1);
+        }
+    }
+}

@@ -79,7 +79,8 @@ namespace TelmeRix
             this.AcceptButton = this.button1;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(260, 136);
+            // Mono leaves a form without a control box about 20 px short at the bottom.
+            this.ClientSize = new Size(260, 156);
             this.ControlBox = false;
             this.Controls.Add(this.button1);
             this.Controls.Add(this.radioButton3);

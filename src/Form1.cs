@@ -427,7 +427,10 @@ namespace TelmeRix
             // 
             // dg1
             // 
-            // Mono's DataGridView throws when it binds a data source with AllCells.
+            // Mono's DataGridView throws when it binds a data source with AllCells, and cancels
+            // its own new row while moving into the next one, so the editor keeps a blank row of
+            // the table at its end instead.
+            this.dg1.AllowUserToAddRows = false;
             this.dg1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             this.dg1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dg1.Dock = DockStyle.Top;
@@ -436,6 +439,7 @@ namespace TelmeRix
             this.dg1.RowHeadersVisible = false;
             this.dg1.Size = new Size(367, 334);
             this.dg1.TabIndex = 3;
+            this.dg1.CellEndEdit += new DataGridViewCellEventHandler(this.dg1_CellEndEdit);
             // 
             // timer1
             // 
@@ -1178,15 +1182,16 @@ namespace TelmeRix
             cmd.CommandText = "Select * From tVoc";
             da.SelectCommand = cmd;
             da.Fill(ds, "Voc");
+            ds.Tables["Voc"].Rows.Add(ds.Tables["Voc"].NewRow());
             dg1.DataSource = ds.Tables["Voc"].DefaultView;
             // Column 0 is the ID and is not editable.
             ds.Tables["Voc"].Columns[0].ReadOnly = true;
                     this.Visible = true;
                     dg1.Columns[1].HeaderText = wrd;
                     dg1.Columns[2].HeaderText = trans;
-                    // The grid's last row is the new-row placeholder, so this puts the cursor on
-                    // the entry row and scrolls it into view. Rows.Count - 1 is therefore the
-                    // number of stored words.
+                    // The grid's last row is the blank entry row, so this puts the cursor on it
+                    // and scrolls it into view. Rows.Count - 1 is therefore the number of stored
+                    // words.
                     dg1.Rows[dg1.Rows.Count - 1].Cells[1].Selected = true;
                     dg1.FirstDisplayedScrollingRowIndex = dg1.Rows.Count - 1;
 
@@ -1273,6 +1278,10 @@ namespace TelmeRix
           {
             this.Visible = false;
             builder.DataAdapter = da;
+            // A blank entry row is never saved.
+            foreach (DataRow row in ds.Tables["Voc"].Select("", "", DataViewRowState.Added))
+              if (row["Word1"].ToString() == "" && row["Word2"].ToString() == "")
+                row.Delete();
             da.Update(ds, "Voc");
           }
           catch(Exception ex)
@@ -1316,6 +1325,15 @@ namespace TelmeRix
         private void timer1_Tick(object sender, EventArgs e)
         {
           EveryIntervalMinute(sender);
+        }
+
+        /// <summary>
+        /// A word typed into the blank last row makes it a pair, so another blank row follows it.
+        /// </summary>
+        private void dg1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex == dg1.Rows.Count - 1 && dg1[e.ColumnIndex, e.RowIndex].Value.ToString() != "")
+              ds.Tables["Voc"].Rows.Add(ds.Tables["Voc"].NewRow());
         }
 
         private void button3_Click(object sender, EventArgs e)

@@ -19,23 +19,33 @@ namespace TelmeRix.Tests
             return string.Join(",", words.Cast<DataRowView>().Select(r => r["Word1"] + "=" + r["Word2"]));
         }
 
+        static void Type(DataGridView grid, int column, int row, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
         [Fact]
-        public void AddedChangedAndDeletedPairsAreInTheDatabaseAfterOk()
+        public void AddedChangedAndDeletedPairsAreInTheDatabaseAfterOkAndNoBlankRow()
         {
             Form1 f = Start();
             DataView words = Open(f);
-            Assert.Equal("Слово", Get<DataGridView>(f, "dg1").Columns[1].HeaderText);
-            DataRowView added = words.AddNew();
-            added["Word1"] = "moon";
-            added["Word2"] = "луна";
-            added.EndEdit();
+            DataGridView grid = Get<DataGridView>(f, "dg1");
+            Assert.Equal("Слово", grid.Columns[1].HeaderText);
+            Assert.Equal(6, grid.Rows.Count);
+            Type(grid, 1, 5, "moon");
+            Type(grid, 2, 5, "луна");
+            Assert.Equal(7, grid.Rows.Count);
             words[0]["Word2"] = "яблочко";
             words[0].EndEdit();
             words[4].Delete();
             Get<Button>(f, "button1").PerformClick();
             Assert.False(f.Visible);
             f = Restart();
-            Assert.Equal("apple=яблочко,house=дом,water=вода,book=книга,moon=луна", Pairs(Open(f)));
+            // One blank entry row ends the list: the one the grid left blank was not saved.
+            Assert.Equal("apple=яблочко,house=дом,water=вода,book=книга,moon=луна,=", Pairs(Open(f)));
             Get<Button>(f, "button3").PerformClick();
             Assert.False(f.Visible);
         }

@@ -25,7 +25,8 @@ namespace TelmeRix.Tests
         {
             Form1 f = Start();
             Menu(f, "всплывающееОкноВТрееToolStripMenuItem");
-            LeftClick(f);
+            // Without LeftClick's DoEvents, so that the 5 ms timer4 cannot move the popup first.
+            Call(f, "notifyIcon1_MouseUp", f.notifyIcon1, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Form5 frm5 = Get<Form5>(f, "frm5");
             int bottom = Screen.PrimaryScreen.WorkingArea.Bottom;
             Assert.Equal(bottom, frm5.Top);

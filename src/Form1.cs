@@ -596,6 +596,7 @@ namespace TelmeRix
             conn.Open();
             
             cmd.Connection = conn;
+            cmdUpd.Connection = conn;
 
           bool langdlog;
           langdlog = config.ReadBoolean("LangChoosed", false);
@@ -753,7 +754,7 @@ namespace TelmeRix
           {
            if (обучениеToolStripMenuItem.Checked)
            {
-            GetData();
+            if (!GetData()) return;
             w1 = dr.GetValue(0).ToString();
             w2 = dr.GetValue(1).ToString(); 
             if (!dr.IsClosed) dr.Close();
@@ -762,7 +763,7 @@ namespace TelmeRix
             frm5.frm1 = this;
             if (!frm5.Visible)
             {
-              if (frm2.Visible) frm5.Hide();
+              if (frm2.Visible) frm2.Hide();
               frm5.lblw.Text = w1.ToUpper();
               frm5.lblw2.Text = w2.ToUpper();
               frm5.autoc = autoclose;
@@ -793,7 +794,7 @@ namespace TelmeRix
             frm5.frm1 = this;
             if (!frm5.Visible)
             {
-              if (frm2.Visible) frm5.Hide();
+              if (frm2.Visible) frm2.Hide();
               frm5.lblw.Text = w1.ToUpper();
               frm5.lblw2.Text = w2.ToUpper();
               frm5.autoc = autoclose;
@@ -834,7 +835,7 @@ namespace TelmeRix
             frm2.frm1 = this;
             if (!frm2.Visible)
             {
-              if (frm5.Visible) frm2.Hide(); 
+              if (frm5.Visible) frm5.Hide(); 
               frm2.po = 2;
                 frm2.Show();
                 if (!frm2.topm)
@@ -861,14 +862,15 @@ namespace TelmeRix
              
         /// <summary>
         /// Leaves dr open on the chosen row. Callers read columns 0 and 1 and must close dr before
-        /// cmd runs another reader on the same connection.
+        /// cmd runs another reader on the same connection. Returns false, with no row to read,
+        /// when no pair was found or an error was shown.
         /// </summary>
-        public void GetData()
+        public bool GetData()
         {
           try
           {
-            // cmd is shared with the word-list editor and the count query, so parameters from the
-            // previous call are removed first.
+            // cmd is shared with the count query, so parameters from the previous call are
+            // removed first.
             cmd.Parameters.Clear();
             cmd.CommandText = "Select count(*) From tVoc";
             dr = cmd.ExecuteReader();
@@ -891,17 +893,20 @@ namespace TelmeRix
             cmd.Parameters.AddWithValue("@ID", ra[cn]);
             dr = cmd.ExecuteReader();
             cmd.Parameters.Clear();
-            dr.Read();
+            bool found = dr.Read();
                 
             // Advances the read position in ra. Once cn reaches wcount, it goes back to 0.
             if (cn < wcount)
             cn = cn + 1;
             else
             cn = 0;
+            if (!found) dr.Close();
+            return found;
           }
           catch(Exception ex)
           {
             MessageBox.Show(ex.Message, "Teltetia's Tutor");
+            return false;
           }
         }
         
@@ -1179,8 +1184,9 @@ namespace TelmeRix
           try
           {
             ds.Tables.Clear();
-            cmd.CommandText = "Select * From tVoc";
-            da.SelectCommand = cmd;
+            // cmdUpd is the editor's own, so GetData changing cmd cannot change what OK writes.
+            cmdUpd.CommandText = "Select * From tVoc";
+            da.SelectCommand = cmdUpd;
             da.Fill(ds, "Voc");
             ds.Tables["Voc"].Rows.Add(ds.Tables["Voc"].NewRow());
             dg1.DataSource = ds.Tables["Voc"].DefaultView;
@@ -1224,16 +1230,20 @@ namespace TelmeRix
 
         /// <summary>
         /// Builds a random order of word IDs in ra by drawing from the pool ia without replacement.
-        /// With wcount = 3, ia starts as [1,2,3]. A draw of 0.5 gives index (int)(0.5*3) = 1, which
-        /// moves 2 into ra and leaves ia as [1,3]. Each loop empties ia by removing as many items
-        /// as it added.
+        /// With the IDs 1, 2 and 4, ia starts as [1,2,4]. A draw of 0.5 gives index (int)(0.5*3) = 1,
+        /// which moves 2 into ra and leaves ia as [1,4]. Each loop empties ia by removing as many
+        /// items as it added.
         /// </summary>
         private void GenerateRnd()         
         {
         if (showallwords)
         {
-         for (int i = 0; i < wcount; i++ )
-                ia.Add (i + 1);
+         // Deleted words leave gaps in the IDs, so the pool takes the stored IDs.
+         cmd.CommandText = "Select ID From tVoc";
+         dr = cmd.ExecuteReader();
+         while (dr.Read())
+                ia.Add (dr.GetValue(0));
+         dr.Close();
          // A new Random is seeded from the system clock, so two calls within the same clock tick
          // produce the same order.
          Random _rnd = new Random();
@@ -1283,6 +1293,9 @@ namespace TelmeRix
               if (row["Word1"].ToString() == "" && row["Word2"].ToString() == "")
                 row.Delete();
             da.Update(ds, "Voc");
+            // Added and deleted words change the IDs, so the old random order is dropped.
+            cn = 0;
+            ra.Clear();
           }
           catch(Exception ex)
           {
@@ -1470,7 +1483,7 @@ namespace TelmeRix
         /// </summary>
         private void cmpo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (Convert.ToInt32(cms.Text) > Convert.ToInt32(cmpo.Text)) 
+            if (cms.Text != "" && Convert.ToInt32(cms.Text) > Convert.ToInt32(cmpo.Text)) 
                      cmpo.Text =  cms.Text;
             if (cmpo.Text != "")
              wo_to = Convert.ToInt32(cmpo.Text);

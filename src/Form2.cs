@@ -187,7 +187,7 @@ namespace TelmeRix
         /// </summary>
         public void GetWord()
         {
-            frm1.GetData();
+            if (!frm1.GetData()) return;
             lblWord.Text = frm1.dr.GetValue(0).ToString();
             answer = frm1.dr.GetValue(1).ToString();
             if (!frm1.dr.IsClosed) frm1.dr.Close();

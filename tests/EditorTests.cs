@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using IsolatedStorage;
 using Xunit;
 
 namespace TelmeRix.Tests
@@ -48,6 +50,42 @@ namespace TelmeRix.Tests
             Assert.Equal("apple=яблочко,house=дом,water=вода,book=книга,moon=луна,=", Pairs(Open(f)));
             Get<Button>(f, "button3").PerformClick();
             Assert.False(f.Visible);
+        }
+
+        [Fact]
+        public void AfterADeletionAndAClickWhileEditingOkSavesAndClicksShowEveryStoredPair()
+        {
+            Form1 f = Start();
+            Menu(f, "вТрееToolStripMenuItem");
+            DataView words = Open(f);
+            words[0]["Word2"] = "яблочко";
+            words[0].EndEdit();
+            words[2].Delete();
+            LeftClick(f);
+            Assert.Equal(0, Messages(() => Get<Button>(f, "button1").PerformClick()));
+            Assert.Equal("яблочко", Other("apple"));
+            Assert.Null(Other("water"));
+            HashSet<string> shown = new HashSet<string>();
+            for (int i = 0; i < 4; i++)
+            {
+                LeftClick(f);
+                Assert.Equal(Other(f.w1), f.w2);
+                shown.Add(f.w1);
+            }
+            Assert.Equal(4, shown.Count);
+        }
+
+        [Fact]
+        public void AnEndCanBePickedWhileTheStartIsBeyondTheList()
+        {
+            Start();
+            ConfigurationManager config = Settings();
+            config.Write("Word_from", "9");
+            config.Persist();
+            Form1 f = Restart();
+            Assert.Equal(0, Messages(() => Open(f)));
+            Get<ComboBox>(f, "cmpo").Text = "3";
+            Assert.Equal(3, Get<int>(f, "wo_to"));
         }
 
         [Fact]

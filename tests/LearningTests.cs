@@ -39,6 +39,17 @@ namespace TelmeRix.Tests
         }
 
         [Fact]
+        public void AnEmptyListGivesAMessageAndNoPairInLearningAndQuiz()
+        {
+            Form1 f = Start();
+            Sql("DELETE FROM tVoc");
+            Assert.Equal(1, Messages(() => LeftClick(f)));
+            Assert.False(Get<Form5>(f, "frm5").Visible);
+            Menu(f, "проверкаToolStripMenuItem");
+            Assert.Equal(1, Messages(() => LeftClick(f)));
+        }
+
+        [Fact]
         public void BalloonModeShowsNoWindow()
         {
             Form1 f = Start();

@@ -106,6 +106,28 @@ namespace TelmeRix.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Does what the user does and closes each message box that it shows; returns how many.
+        /// </summary>
+        public static int Messages(Action act)
+        {
+            int shown = 0;
+            Timer closer = new Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                foreach (Form box in new List<Form>(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                    if (box.Modal)
+                    {
+                        shown++;
+                        box.Close();
+                    }
+            };
+            closer.Start();
+            act();
+            closer.Dispose();
+            return shown;
+        }
+
         public static void Tick(Timer timer)
         {
             Call(timer, "OnTick", EventArgs.Empty);

@@ -437,6 +437,7 @@ namespace TelmeRix
             this.dg1.Location = new Point(0, 0);
             this.dg1.Name = "dg1";
             this.dg1.RowHeadersVisible = false;
+            this.dg1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dg1.Size = new Size(367, 334);
             this.dg1.TabIndex = 3;
             this.dg1.CellEndEdit += new DataGridViewCellEventHandler(this.dg1_CellEndEdit);

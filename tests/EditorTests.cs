@@ -42,7 +42,9 @@ namespace TelmeRix.Tests
             Assert.Equal(7, grid.Rows.Count);
             words[0]["Word2"] = "яблочко";
             words[0].EndEdit();
-            words[4].Delete();
+            // A click on a cell selects its row, and Delete removes it.
+            grid.CurrentCell = grid[1, 4];
+            Call(grid, "ProcessDeleteKey", Keys.Delete);
             Get<Button>(f, "button1").PerformClick();
             Assert.False(f.Visible);
             f = Restart();

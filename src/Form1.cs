@@ -81,8 +81,8 @@ namespace TelmeRix
         public int timerpermin = 0;
         public int timerperhou = 0;
 	
-        private Microsoft.Win32.RegistryKey reg;
-        private Microsoft.Win32.RegistryKey reg2;
+        private RegistryKey reg;
+        private RegistryKey reg2;
 
         /// <summary>
         /// Counts ticks from 1 up to timerper.
@@ -599,8 +599,7 @@ namespace TelmeRix
             cmd.Connection = conn;
             cmdUpd.Connection = conn;
 
-          bool langdlog;
-          langdlog = config.ReadBoolean("LangChoosed", false);
+          bool langdlog = config.ReadBoolean("LangChoosed", false);
 
           // On the first run, only the language chooser is shown, and both this form and the tray
           // icon are hidden while it is open.
@@ -1114,11 +1113,11 @@ namespace TelmeRix
             config.Write("Mode", Convert.ToString(обучениеToolStripMenuItem.Checked));
             config.Write("ClickOrTimer", Convert.ToString(приКликеВИконкуToolStripMenuItem.Checked));
             if (вОтдельномОкнеToolStripMenuItem.Checked)
-                config.Write("ModeLearn", Convert.ToString(0));
+                config.Write("ModeLearn", "0");
             if (всплывающееОкноВТрееToolStripMenuItem.Checked)
-                config.Write("ModeLearn", Convert.ToString(1));
+                config.Write("ModeLearn", "1");
             if (вТрееToolStripMenuItem.Checked)
-                config.Write("ModeLearn", Convert.ToString(2));
+                config.Write("ModeLearn", "2");
             config.Write("TimerPer", Convert.ToString(timerper));
             config.Write("TimerPerSec", Convert.ToString(timerpersec));
             config.Write("TimerPerMin", Convert.ToString(timerpermin));
@@ -1250,8 +1249,7 @@ namespace TelmeRix
          Random _rnd = new Random();
               for (int i = 0; i < wcount; i++)
               {
-                double _randIndex = _rnd.NextDouble() * (ia.Count);
-                int _index = (int)_randIndex;
+                int _index = (int)(_rnd.NextDouble() * ia.Count);
                 // NextDouble is always below 1.0, so _index is already below ia.Count. The clamp
                 // only guards rounding.
                 if (_index >= ia.Count)
@@ -1269,10 +1267,9 @@ namespace TelmeRix
          Random _rnd = new Random();
          for (int i = wo_from -1; i < wo_to; i++ )
               {
-                double _randIndex = _rnd.NextDouble() * (ia.Count);
-                int _index = (int)_randIndex;
+                int _index = (int)(_rnd.NextDouble() * ia.Count);
                 if (_index >= ia.Count)
-                  _index = (int)ia.Count;
+                  _index = ia.Count;
                 ra.Add(ia[_index]);
                 ia.RemoveAt(_index);
               }
@@ -1372,8 +1369,7 @@ namespace TelmeRix
             {
               // Only the Button value is read by notifyIcon1_MouseUp, so the click count and
               // coordinates here have no effect.
-              MouseEventArgs mea = new MouseEventArgs(MouseButtons.Left, 1, 1,1,1);
-              this.notifyIcon1_MouseUp(sender, mea);
+              this.notifyIcon1_MouseUp(sender, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 1));
               tp = 1;
             }
             else if (tp < timerper)

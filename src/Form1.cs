@@ -853,7 +853,7 @@ namespace TelmeRix
             }           
            }
             // Stops every period timer after each left click, including a click simulated by
-            // EveryIntervalMinute.
+            // EveryIntervalTick.
             timer1.Enabled = false;
             timer2.Enabled = false;
             timer3.Enabled = false;
@@ -1335,7 +1335,7 @@ namespace TelmeRix
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-          EveryIntervalMinute(sender);
+          EveryIntervalTick(sender);
         }
 
         /// <summary>
@@ -1354,7 +1354,7 @@ namespace TelmeRix
 	  
         private void timer2_Tick(object sender, EventArgs e)
         {
-          EveryIntervalMinute(sender);
+          EveryIntervalTick(sender);
         }
 
         /// <summary>
@@ -1363,7 +1363,7 @@ namespace TelmeRix
         /// minute 3, simulates a click and resets tp to 1. A tp left above a lowered timerper fires
         /// at the next tick.
         /// </summary>
-        private void EveryIntervalMinute(object sender)
+        private void EveryIntervalTick(object sender)
         {
             if (tp >= timerper)
             {
@@ -1378,7 +1378,7 @@ namespace TelmeRix
 
         private void timer3_Tick(object sender, EventArgs e)
         {
-          EveryIntervalMinute(sender);
+          EveryIntervalTick(sender);
         }
 
         private void словоПереводToolStripMenuItem_Click(object sender, EventArgs e)
